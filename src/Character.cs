@@ -8,7 +8,7 @@ public class Character : MonoBehaviour {
 
 	public virtual void init(object m) {
 		enabled = false;
-		GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Quad);
 		model = (CharacterModel)cube.AddComponent("CharacterModel");
 		cube.collider.enabled = false;
 		cube.AddComponent(typeof(BoxCollider));

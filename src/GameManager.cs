@@ -59,7 +59,7 @@ public class GameManager : MonoBehaviour {
 
 	
 	public virtual void addCircle(int color) {
-		GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Quad);
 		Component colorCircle = cube.AddComponent("ColorCircle");
 		cube.collider.enabled = false;
 		cube.AddComponent(typeof(BoxCollider));
