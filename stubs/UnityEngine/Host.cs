@@ -67,7 +67,9 @@ namespace UnityEngine {
 			}
 			HashSet<(BoxCollider, BoxCollider)> now = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < boxes.Count; i++) {
-				for (int j = 0; j < boxes.Count && body[i]; j++) {
+				if (!body[i])
+					continue;
+				for (int j = 0; j < boxes.Count; j++) {
 					BoxCollider a = boxes[i], b = boxes[j];
 					if (i == j || (j < i && body[j]) || !(a.isTrigger || b.isTrigger) || !Overlap(min[i], max[i], min[j], max[j]))
 						continue;
