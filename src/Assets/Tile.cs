@@ -13,7 +13,7 @@ public class Tile : MonoBehaviour {
 			box = (BoxCollider)modelObject.AddComponent("BoxCollider");
 			box.center = wall.transform.position;
 			box.size = new Vector3(2,2,1);
-			wall.SendMessage("init",this);
+			((TileWallModel)wall).init(this);
 		}
 		else{
 			MonoBehaviour floor = (MonoBehaviour) modelObject.AddComponent("TileFloorModel");
@@ -21,7 +21,7 @@ public class Tile : MonoBehaviour {
 			box.center = floor.transform.position;
 			box.size = new Vector3(1,1,1);
 			box.isTrigger = true;
-			floor.SendMessage("init",this);
+			((TileFloorModel)floor).init(this);
 		}
 		modelObject.SetActive(true);
 	}

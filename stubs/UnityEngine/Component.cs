@@ -27,8 +27,10 @@ namespace UnityEngine {
 			return gameObject.GetComponent(type);
 		}
 
-		// Calls that method with that value on each MonoBehaviour of the object.
+		// Calls that method with that value on each MonoBehaviour of the object; as in Unity, nothing reaches an inactive object.
 		public virtual void SendMessage(string methodName, object value) {
+			if (!gameObject.activeInHierarchy)
+				return;
 			foreach (Component component in gameObject.components.ToArray()) {
 				if (component is MonoBehaviour)
 					component.GetType().GetMethod(methodName, new Type[] { value.GetType() })?.Invoke(component, new object[] { value });
