@@ -8,18 +8,18 @@ public class Character : MonoBehaviour {
 
 	public virtual void init(object m) {
 		enabled = false;
-		GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Quad);
-		model = (CharacterModel)cube.AddComponent("CharacterModel");
-		cube.collider.enabled = false;
-		cube.AddComponent(typeof(BoxCollider));
-		((BoxCollider)cube.GetComponent(typeof(BoxCollider))).name = "Box1";
-		((BoxCollider)cube.GetComponent(typeof(BoxCollider))).isTrigger = false;
-		((BoxCollider)cube.GetComponent(typeof(BoxCollider))).size = new Vector3(0.5f, 0.5f, 10);
-		cube.AddComponent(typeof(Rigidbody));
-		((Rigidbody)cube.GetComponent(typeof(Rigidbody))).isKinematic = false;
-		((Rigidbody)cube.GetComponent(typeof(Rigidbody))).useGravity = false;
-		((Rigidbody)cube.GetComponent(typeof(Rigidbody))).inertiaTensor = new Vector3(1, 1, 1);
-		((Rigidbody)cube.GetComponent(typeof(Rigidbody))).freezeRotation = true;
+		GameObject modelObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
+		model = (CharacterModel)modelObject.AddComponent("CharacterModel");
+		modelObject.collider.enabled = false;
+		modelObject.AddComponent(typeof(BoxCollider));
+		((BoxCollider)modelObject.GetComponent(typeof(BoxCollider))).name = "Box1";
+		((BoxCollider)modelObject.GetComponent(typeof(BoxCollider))).isTrigger = false;
+		((BoxCollider)modelObject.GetComponent(typeof(BoxCollider))).size = new Vector3(0.5f, 0.5f, 10);
+		modelObject.AddComponent(typeof(Rigidbody));
+		((Rigidbody)modelObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
+		((Rigidbody)modelObject.GetComponent(typeof(Rigidbody))).useGravity = false;
+		((Rigidbody)modelObject.GetComponent(typeof(Rigidbody))).inertiaTensor = new Vector3(1, 1, 1);
+		((Rigidbody)modelObject.GetComponent(typeof(Rigidbody))).freezeRotation = true;
 		
 		model.transform.parent = transform;
 		model.transform.localPosition = new Vector3(0, 0, 0);
@@ -29,7 +29,7 @@ public class Character : MonoBehaviour {
 		model.renderer.material.shader = Shader.Find("Transparent/Diffuse");
 
 		model.Manager = m;
-		model.modelObject = cube;
+		model.modelObject = modelObject;
 		
 		enabled = true;
 	}

@@ -48,23 +48,23 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	public virtual void addCharacter(float x, float y) {
-		GameObject dragYaChar = new GameObject();
-		Component dragYa = dragYaChar.AddComponent("Character");
-		dragYa.transform.parent = characterFolder.transform;
-		dragYa.transform.position = new Vector3(x, y, 0);
-		((Character)dragYa).init(this);
-		character = (Character)dragYa;
-		dragYa.name = "CharacterScript";
+		GameObject holder = new GameObject();
+		Component characterScript = holder.AddComponent("Character");
+		characterScript.transform.parent = characterFolder.transform;
+		characterScript.transform.position = new Vector3(x, y, 0);
+		((Character)characterScript).init(this);
+		character = (Character)characterScript;
+		characterScript.name = "CharacterScript";
 	}
 
 	
 	public virtual void addCircle(int color) {
-		GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Quad);
-		Component colorCircle = cube.AddComponent("ColorCircle");
-		cube.collider.enabled = false;
-		cube.AddComponent(typeof(BoxCollider));
-		((BoxCollider)cube.GetComponent(typeof(BoxCollider))).isTrigger = true;
-		((BoxCollider)cube.GetComponent(typeof(BoxCollider))).size = new Vector3(0.5f, 0.5f, 0.5f);
+		GameObject circle = GameObject.CreatePrimitive(PrimitiveType.Quad);
+		Component colorCircle = circle.AddComponent("ColorCircle");
+		circle.collider.enabled = false;
+		circle.AddComponent(typeof(BoxCollider));
+		((BoxCollider)circle.GetComponent(typeof(BoxCollider))).isTrigger = true;
+		((BoxCollider)circle.GetComponent(typeof(BoxCollider))).size = new Vector3(0.5f, 0.5f, 0.5f);
 		colorCircle.transform.parent = this.colorFolder.transform;
 		((ColorCircle)colorCircle).init(color, this.character.model);
 	}
