@@ -12,7 +12,7 @@ public class Character : MonoBehaviour {
 		model = (CharacterModel)modelObject.AddComponent("CharacterModel");
 		modelObject.collider.enabled = false;
 		modelObject.AddComponent(typeof(BoxCollider));
-		((BoxCollider)modelObject.GetComponent(typeof(BoxCollider))).name = "Box1";
+		modelObject.GetComponent(typeof(BoxCollider)).name = "Box1";
 		((BoxCollider)modelObject.GetComponent(typeof(BoxCollider))).isTrigger = false;
 		((BoxCollider)modelObject.GetComponent(typeof(BoxCollider))).size = new Vector3(0.5f, 0.5f, 10);
 		modelObject.AddComponent(typeof(Rigidbody));
@@ -24,7 +24,7 @@ public class Character : MonoBehaviour {
 		model.transform.parent = transform;
 		model.transform.localPosition = new Vector3(0, 0, 0);
 		model.name = "Character Model";
-		model.renderer.material.mainTexture = ((Texture2D)Resources.Load("Textures/train1", typeof(Texture2D)));
+		model.renderer.material.mainTexture = (Texture2D)Resources.Load("Textures/train1", typeof(Texture2D));
 		model.renderer.material.color = new Color(1, 1, 1);
 		model.renderer.material.shader = Shader.Find("Transparent/Diffuse");
 

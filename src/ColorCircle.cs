@@ -9,17 +9,17 @@ public class ColorCircle : MonoBehaviour {
 		enabled = false;
 		if (color == 0) {
 			name = "Blue";
-			renderer.material.mainTexture = ((Texture2D)Resources.Load("Textures/bluecircle", typeof(Texture2D)));
+			renderer.material.mainTexture = (Texture2D)Resources.Load("Textures/bluecircle", typeof(Texture2D));
 			transform.position = new Vector3(3, 3, 1);
 		}
 		else if (color == 1) {
 			name = "Red";
-			renderer.material.mainTexture = ((Texture2D)Resources.Load("Textures/redcircle", typeof(Texture2D)));
+			renderer.material.mainTexture = (Texture2D)Resources.Load("Textures/redcircle", typeof(Texture2D));
 			transform.position = new Vector3(0, 3, 1);
 		}
 		else if (color == 2) {
 			name = "Yellow";
-			renderer.material.mainTexture = ( (Texture2D)Resources.Load("Textures/yellowcircle", typeof(Texture2D)));
+			renderer.material.mainTexture = (Texture2D)Resources.Load("Textures/yellowcircle", typeof(Texture2D));
 			transform.position = new Vector3(-3, 3, 1);
 		}	
 		

@@ -8,20 +8,20 @@ public class Tile : MonoBehaviour {
 		modelObject.collider.enabled = false;
 		modelObject.SetActive(false);
 		if (type == "Wall"){
-			MonoBehaviour wall = (MonoBehaviour) modelObject.AddComponent("TileWallModel");
+			TileWallModel wall = (TileWallModel) modelObject.AddComponent("TileWallModel");
 
 			box = (BoxCollider)modelObject.AddComponent("BoxCollider");
 			box.center = wall.transform.position;
 			box.size = new Vector3(2,2,1);
-			((TileWallModel)wall).init(this);
+			wall.init(this);
 		}
 		else{
-			MonoBehaviour floor = (MonoBehaviour) modelObject.AddComponent("TileFloorModel");
+			TileFloorModel floor = (TileFloorModel) modelObject.AddComponent("TileFloorModel");
 			box = (BoxCollider)modelObject.AddComponent("BoxCollider");
 			box.center = floor.transform.position;
 			box.size = new Vector3(1,1,1);
 			box.isTrigger = true;
-			((TileFloorModel)floor).init(this);
+			floor.init(this);
 		}
 		modelObject.SetActive(true);
 	}

@@ -26,15 +26,14 @@ public class Weapon : MonoBehaviour {
 			((Rigidbody)weaponObject.GetComponent (typeof(Rigidbody))).isKinematic = false;
 			((Rigidbody)weaponObject.GetComponent (typeof(Rigidbody))).useGravity = false;
 			((Rigidbody)weaponObject.GetComponent (typeof(Rigidbody))).inertiaTensor = new Vector3 (1, 1, 1);
-		weaponObject.transform.parent = (transform);
+		weaponObject.transform.parent = transform;
 		model = (WeaponModel) weaponObject.AddComponent ("WeaponModel");
 		model.weapon = this;
 
 		model.transform.parent = owner.model.transform;
 		model.transform.localPosition = basePosition;
 		model.transform.localEulerAngles = baseRotation;
-		SpriteRenderer sr;
-		sr = weaponObject.AddComponent("SpriteRenderer")as SpriteRenderer;
+		SpriteRenderer sr = weaponObject.AddComponent("SpriteRenderer") as SpriteRenderer;
 		sr.sprite = Sprite.Create((Texture2D)Resources.Load("Textures/stick2", typeof(Texture2D)), new Rect(40,0,60,100),new Vector2(0.5f, 0),100f);
 	}
 
